@@ -495,7 +495,9 @@ internal static class WakeOnLan
         // socket.
         s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
         byte[] magicPacket = GetMagicPacket(macAddress);
-        IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, PORT_BROADCAST);
+        // WOL_BROADCAST, when set, names the address to send to instead of the broadcast address.
+        string broadcast = Environment.GetEnvironmentVariable("WOL_BROADCAST");
+        IPEndPoint ep = new IPEndPoint(broadcast == null ? IPAddress.Broadcast : IPAddress.Parse(broadcast), PORT_BROADCAST);
         s.SendTo(magicPacket, ep);
     }
 
