@@ -1,0 +1,100 @@
+using System.IO;
+using System.Net;
+using Xunit;
+
+/// <summary>The jobs of WakeOnLan.Main that end before anything is sent.</summary>
+public class WrongInputTests
+{
+    [Fact]
+    public void NoFlagsShowsWrongParameterAndTheHelp()
+    {
+        string output = Wol.Run("");
+
+        Assert.Contains(" ⚠️ WRONG PARAMETER", output);
+        Assert.Contains(" -exewait     2000", output);
+    }
+
+    [Theory]
+    [InlineData("/?")]
+    [InlineData("/help")]
+    public void HelpShowsTheHelpTable(string flag)
+    {
+        string output = Wol.Run(flag);
+
+        Assert.Contains(" wol.exe [parameter]", output);
+        Assert.Contains(" -mac         ##-##-##-##-##-##", output);
+        Assert.DoesNotContain("WRONG", output);
+    }
+
+    [Theory]
+    [InlineData("-mac 01-02-03", " ⚠️ WRONG MAC ADDRESS [01-02-03]")]
+    [InlineData("-ip 127.0.0.1", " ⚠️ WRONG MAC ADDRESS []")]
+    [InlineData("-mac 01-02-03-04-05-06 -ip 1.2.3.999", " ⚠️ WRONG IP ADDRESS [1.2.3.999]")]
+    public void WrongAddressShowsTheHelpAndSendsNothing(string flags, string warning)
+    {
+        using (var listener = Wol.Listen())
+        {
+            string output = Wol.Run(flags + " -port " + Wol.Port(listener));
+
+            Assert.Contains(warning, output);
+            Assert.Contains(" wol.exe [parameter]", output);
+            Assert.Equal(0, listener.Available);
+        }
+    }
+
+    [Theory]
+    [InlineData("-port abc -mac 01-02-03-04-05-06")]
+    [InlineData("-mac 01-02-03-04-05-06 -ip")]
+    public void FailureShowsTheException(string flags)
+    {
+        Assert.Contains(" ❗ EXCEPTION ", Wol.Run(flags));
+    }
+}
+
+/// <summary>The jobs of WakeOnLan.Main that send the magic packet.</summary>
+public class WakeTests
+{
+    [Fact]
+    public void SendsTheMagicPacketToThePortAndEnds()
+    {
+        using (var listener = Wol.Listen())
+        {
+            int port = Wol.Port(listener);
+            string output = Wol.Run("-mac 01:02:03:04:05:06 -port " + port, enter: false);
+
+            Assert.Contains(" MAC  [01-02-03-04-05-06]", output);
+            Assert.Contains(" PORT [" + port + "]", output);
+            IPEndPoint from = null;
+            Assert.Equal(Wol.MagicPacket(1, 2, 3, 4, 5, 6), listener.Receive(ref from));
+        }
+    }
+
+    [Fact]
+    public void PingsTheHostUntilItIsConnected()
+    {
+        string output = Wol.Run("-mac 01-02-03-04-05-06 -ip 127.0.0.1");
+
+        Assert.Contains(" PING [127.0.0.1] CONNECTED", output);
+        Assert.DoesNotContain("EXCEPTION", output);
+    }
+
+    [Fact]
+    public void StartsTheProgramAfterTheWait()
+    {
+        string file = Path.GetTempFileName();
+        File.Delete(file);
+
+        string output = Wol.Run("-mac 01-02-03-04-05-06 -ip 127.0.0.1 -execute /bin/touch -exepara " + file + " -exewait 300");
+
+        Assert.Contains(" ▌ EXECUTE WAIT ... 300 msec", output);
+        Assert.Contains(" ▌ EXECUTE [/bin/touch " + file + "]", output);
+        Assert.True(File.Exists(file));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void AutocloseEndsWithoutEnter()
+    {
+        Assert.Contains(" PING [127.0.0.1] CONNECTED", Wol.Run("-mac 01-02-03-04-05-06 -ip 127.0.0.1 -autoclose", enter: false));
+    }
+}
