@@ -417,13 +417,13 @@ internal static class WakeOnLan
                 // The alias lets the following "play" command refer to the opened file without
                 // repeating the path.
                 command = "open " + command + " alias myDevice";
-                // A null return buffer with a length of 0 means no reply text is requested from
+                // An empty return buffer with a length of 0 means no reply text is requested from
                 // MCI.
-                myRet = null;
+                myRet = "";
                 mciSendString(ref command, ref myRet, 0, 0);
                 // "play" returns immediately and does not wait for playback to finish.
                 command = "play myDevice";
-                myRet = null;
+                myRet = "";
                 mciSendString(ref command, ref myRet, 0, 0);
             }
         }

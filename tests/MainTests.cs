@@ -93,6 +93,44 @@ public class WakeTests
     }
 
     [Fact]
+    public void DefaultSoundPlaysOnTheSoundDevice()
+    {
+        File.Delete("/tmp/wol-sound.raw");
+        var command = Wol.Command("-mac 01-02-03-04-05-06 -ip 127.0.0.1 -sound default -autoclose");
+        command.EnvironmentVariables["ALSA_CONFIG_PATH"] = Wol.Beside("asound.conf");
+
+        string output = Wol.Run(command, enter: false);
+
+        Assert.DoesNotContain("ALSA lib", output);
+        Assert.NotEqual(0, new FileInfo("/tmp/wol-sound.raw").Length);
+    }
+
+    [Fact]
+    public void SoundFileIsPlayedThroughMci()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "wol sound.mp3");
+        File.WriteAllText(file, "");
+
+        string output = Wol.Run("-mac 01-02-03-04-05-06 -ip 127.0.0.1 -sound \"" + file + "\" -autoclose", enter: false);
+
+        Assert.Contains("play " + file, output);
+        Assert.DoesNotContain("EXCEPTION", output);
+    }
+
+    [Fact]
+    public void MinimizedShowsTheWindowWith2AndStillSends()
+    {
+        using (var listener = Wol.Listen())
+        {
+            string output = Wol.Run("-minimized -mac 01-02-03-04-05-06 -port " + Wol.Port(listener), enter: false);
+
+            Assert.Contains("ShowWindow(0x1, 2)", output);
+            IPEndPoint from = null;
+            Assert.Equal(102, listener.Receive(ref from).Length);
+        }
+    }
+
+    [Fact]
     public void AutocloseEndsWithoutEnter()
     {
         Assert.Contains(" PING [127.0.0.1] CONNECTED", Wol.Run("-mac 01-02-03-04-05-06 -ip 127.0.0.1 -autoclose", enter: false));

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -14,7 +15,7 @@ internal static class Wol
 {
     internal static ProcessStartInfo Command(string flags)
     {
-        var command = new ProcessStartInfo("mono", "\"" + typeof(WakeOnLan).Assembly.Location + "\" " + flags)
+        var command = new ProcessStartInfo("mono", "\"" + Beside("wol.exe") + "\" " + flags)
         {
             UseShellExecute = false,
             RedirectStandardInput = true,
@@ -25,6 +26,12 @@ internal static class Wol
         command.EnvironmentVariables["WOL_BROADCAST"] = "127.0.0.1";
         return command;
     }
+
+    /// <summary>
+    /// A file of the tests' output folder, where the build puts wol.exe, the stand-ins and asound.conf
+    /// (the test assembly itself runs from a shadow copy).
+    /// </summary>
+    internal static string Beside(string file) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
 
     internal static string Run(string flags, bool enter = true) => Run(Command(flags), enter);
 
