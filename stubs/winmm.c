@@ -24,7 +24,7 @@ int mciSendStringA(const char *command, char *returnString, int returnLength, in
         strcpy(path, file);
         return 0;
     }
-    if (sscanf(command, "play %255s", name) == 1 && alias[0] != '\0' && strcmp(name, alias) == 0) {
+    if (sscanf(command, "play %255s", name) == 1 && strcmp(name, alias) == 0) {
         fprintf(stderr, "play %s\n", path);
         return 0;
     }

@@ -115,6 +115,7 @@ public class WakeTests
 
         Assert.Contains("play " + file, output);
         Assert.DoesNotContain("EXCEPTION", output);
+        File.Delete(file);
     }
 
     [Fact]
