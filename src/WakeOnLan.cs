@@ -348,8 +348,9 @@ internal static class WakeOnLan
         catch (Exception ex)
         {
             // Any failure in parsing, the send or the ping lands here. The message is shown and
-            // the window waits for Enter.
-            Console.WindowWidth = 120;
+            // the window waits for Enter. A console that cannot be resized, which may be what
+            // failed above, keeps its width.
+            try { Console.WindowWidth = 120; } catch (Exception) { }
             Console.ForegroundColor = ConsoleColor.White; Console.BackgroundColor = ConsoleColor.Red;
             Console.WriteLine(" ❗ EXCEPTION " + ex.Message); Console.ReadLine();
         }

@@ -49,6 +49,18 @@ public class WrongInputTests
     {
         Assert.Contains(" ❗ EXCEPTION ", Wol.Run(flags));
     }
+
+    [Fact]
+    public void FailureToResizeATerminalShowsTheException()
+    {
+        // On a terminal (script gives wol one) Mono cannot set the window's width.
+        var command = Wol.Command("-mac 01-02-03-04-05-06");
+        command.Arguments = "-qec 'mono " + command.Arguments + "' /dev/null";
+        command.FileName = "script";
+        command.EnvironmentVariables["TERM"] = "xterm";
+
+        Assert.Contains(" ❗ EXCEPTION ", Wol.Run(command));
+    }
 }
 
 /// <summary>The jobs of WakeOnLan.Main that send the magic packet.</summary>
