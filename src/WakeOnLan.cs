@@ -376,7 +376,7 @@ internal static class WakeOnLan
         // ##:##:##:##:##:##
         // ####.####.#### (cisco)
 
-        regexMAC = new System.Text.RegularExpressions.Regex("^([0-9A-Fa-f]{2}[:-]){5}([0-9A-Fa-f]{2})|([0-9a-fA-F]{4}\\.[0-9a-fA-F]{4}\\.[0-9a-fA-F]{4})$");
+        regexMAC = new System.Text.RegularExpressions.Regex("^(([0-9A-Fa-f]{2}[:-]){5}([0-9A-Fa-f]{2})|([0-9a-fA-F]{4}\\.[0-9a-fA-F]{4}\\.[0-9a-fA-F]{4}))$");
 
         if (str == "")
         {
@@ -446,6 +446,8 @@ internal static class WakeOnLan
         byte[] packet = new byte[17 * 6];
 
         // Body of magic packet contains 16 times the MAC address.
+        // The Cisco form ####.####.#### is first written as ##-##-##-##-##-##.
+        macAddress = System.Text.RegularExpressions.Regex.Replace(macAddress, "^(..)(..)\\.(..)(..)\\.(..)(..)$", "$1-$2-$3-$4-$5-$6");
         string[] list = macAddress.Split(':', ',', ';', '-');
         byte[] bytes_mac = new byte[6];
         if (list.Length != MAC_ADDR_BYTES)
@@ -486,20 +488,24 @@ internal static class WakeOnLan
     /// Valid MAC TO WOL format  
     /// 01:02:03:04:05:06
     /// 01-02-03-04-05-06
+    /// 0102.0304.0506
     /// </summary>
     public static void WakeUp(string macAddress)
     {
         // A UDP datagram socket is used because the packet is sent to an address rather than over
         // a connection.
-        Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-        // Windows refuses to send to the broadcast address unless SO_BROADCAST is enabled on the
-        // socket.
-        s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
-        byte[] magicPacket = GetMagicPacket(macAddress);
-        // WOL_BROADCAST, when set, names the address to send to instead of the broadcast address.
-        string broadcast = Environment.GetEnvironmentVariable("WOL_BROADCAST");
-        IPEndPoint ep = new IPEndPoint(broadcast == null ? IPAddress.Broadcast : IPAddress.Parse(broadcast), PORT_BROADCAST);
-        s.SendTo(magicPacket, ep);
+        // The socket is closed when the send is done or has failed.
+        using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        {
+            // Windows refuses to send to the broadcast address unless SO_BROADCAST is enabled on the
+            // socket.
+            s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
+            byte[] magicPacket = GetMagicPacket(macAddress);
+            // WOL_BROADCAST, when set, names the address to send to instead of the broadcast address.
+            string broadcast = Environment.GetEnvironmentVariable("WOL_BROADCAST");
+            IPEndPoint ep = new IPEndPoint(broadcast == null ? IPAddress.Broadcast : IPAddress.Parse(broadcast), PORT_BROADCAST);
+            s.SendTo(magicPacket, ep);
+        }
     }
 
     /// <summary>
