@@ -7,7 +7,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 internal static class WakeOnLan
 {
-    private const int SW_SHOWMAXIMIZED = 2;
+    private const int SW_SHOWMINIMIZED = 2;
 
     public static int PORT_BROADCAST;
 
@@ -180,7 +180,7 @@ internal static class WakeOnLan
 
                 if (MINIMIZED == "-minimized")
                 {
-                    ShowWindow(GetConsoleWindow(), SW_SHOWMAXIMIZED);
+                    ShowWindow(GetConsoleWindow(), SW_SHOWMINIMIZED);
                 }
 
                 // This check runs only after the full argument scan, so an empty MAC here means
