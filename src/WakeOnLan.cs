@@ -369,7 +369,6 @@ internal static class WakeOnLan
     /// </summary>
     private static bool isValidMACAddress(string str)
     {
-        bool functionReturnValue;
         System.Text.RegularExpressions.Regex regexMAC;
 
         // ##-##-##-##-##-##
@@ -380,17 +379,16 @@ internal static class WakeOnLan
 
         if (str == "")
         {
-            functionReturnValue = false;
+            return false;
         }
         else if (regexMAC.Match(str).Success)
         {
-            functionReturnValue = true;
+            return true;
         }
         else
         {
-            functionReturnValue = false;
+            return false;
         }
-        return functionReturnValue;
     }
 
     private static bool isValidIPAddress(string str)
@@ -449,14 +447,14 @@ internal static class WakeOnLan
         // The Cisco form ####.####.#### is first written as ##-##-##-##-##-##.
         macAddress = System.Text.RegularExpressions.Regex.Replace(macAddress, "^(..)(..)\\.(..)(..)\\.(..)(..)$", "$1-$2-$3-$4-$5-$6");
         string[] list = macAddress.Split(':', ',', ';', '-');
-        byte[] bytes_mac = new byte[6];
+        byte[] bytes_mac = new byte[MAC_ADDR_BYTES];
         if (list.Length != MAC_ADDR_BYTES)
         {
             throw new Exception("MAC Address incorrect!!!");
         }
         else
         {
-            for (int i = 0, loopTo = MAC_ADDR_BYTES - 1; i <= loopTo; i++)
+            for (int i = 0; i < MAC_ADDR_BYTES; i++)
             {
                 // The 0xFF header is filled inside the MAC loop because both span exactly 6 bytes.
                 packet[i] = 0xFF;
@@ -472,11 +470,11 @@ internal static class WakeOnLan
             }
 
             // The outer loop runs 16 times (0 through 15), once per MAC copy in the body.
-            for (int i = 0, loopTo1 = 15; i <= loopTo1; i++)
+            for (int i = 0; i <= 15; i++)
             {
                 // Each copy repeats bytes_mac in the same order, starting right after the 6-byte
                 // header.
-                for (int j = 0, loopTo2 = MAC_ADDR_BYTES - 1; j <= loopTo2; j++)
+                for (int j = 0; j < MAC_ADDR_BYTES; j++)
                     packet[6 + i * MAC_ADDR_BYTES + j] = bytes_mac[j];
             }
         }
