@@ -139,7 +139,7 @@ internal static class WakeOnLan
                 }
 
                 // The default is assigned before the argument loop so that a later "-port" value
-                // overrides it. Line 268 prints the port only when it differs from this value.
+                // overrides it. The port is printed below only when it differs from this value.
                 PORT_BROADCAST = 2304;
 
                 // Index 0 of GetCommandLineArgs is the program path, so index 0 is also scanned
@@ -306,10 +306,7 @@ internal static class WakeOnLan
                     {
                         Console.ForegroundColor = ConsoleColor.White;
                         Console.BackgroundColor = ConsoleColor.Red;
-                        System.DateTime d = DateTime.Now;
-                        string timeString = "HH:mm:ss";
-                        string s = d.ToString(timeString);
-                        Console.WriteLine(" PING [" + IP + "] - NOT CONNECTED❗" + s);
+                        Console.WriteLine(" PING [" + IP + "] - NOT CONNECTED❗" + DateTime.Now.ToString("HH:mm:ss"));
                     }
 
                     Console.ForegroundColor = ConsoleColor.White;
@@ -507,8 +504,7 @@ internal static class WakeOnLan
     }
 
     /// <summary>
-    /// This method prints a fixed sample run with hard-coded values and no network access. The
-    /// variable s is computed but never printed.
+    /// This method prints a fixed sample run with hard-coded values and no network access.
     /// </summary>
     public static void SIMULATE()
     {
@@ -530,10 +526,6 @@ internal static class WakeOnLan
         Console.ForegroundColor = ConsoleColor.DarkGray; Console.WriteLine(" ──────────────────");
 
         Console.ForegroundColor = ConsoleColor.Cyan; Console.WriteLine(""); Console.WriteLine(" ▌ SEND WOL MAGIC PACKET > " + "01:02:03:04:05:06"); Console.WriteLine("");
-
-        System.DateTime d = DateTime.Now;
-        string timeString = "hh:MM:ss";
-        string s = d.ToString(timeString);
 
         Console.ForegroundColor = ConsoleColor.White;
         Console.BackgroundColor = ConsoleColor.Red;
